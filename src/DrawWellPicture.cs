@@ -182,6 +182,13 @@ namespace WellStructChart
                     else
                         dataRows = datagroup.Select("套管名称 <> ''", "井深 desc");
                 }
+                else
+                {
+                    if (isEng)
+                        dataRows = datagroup.Select("TGMC <> ''", Sort);
+                    else
+                        dataRows = datagroup.Select("套管名称 <> ''", Sort);
+                }
 
                 existsflag = true;
 
@@ -193,6 +200,7 @@ namespace WellStructChart
                 {
                     existsflag = false;
                     drillDiameter = "";
+                    depths1 = "";
                     if (isEng)
                         casingName = datagroup.Rows[i]["TGMC"].ToString();
                     else
@@ -598,7 +606,6 @@ namespace WellStructChart
             // drawn.
             if (!casingName.Equals("油套") || !casingName.Equals("production casing") || casingCount < 2)
             {
-                locationy1 = top;
                 // Fills an 11-row triangle, widening by 1 px per row, whose bottom sits at the
                 // cement-top depth.
                 for (int j = bottom - 10; j <= bottom; j++)

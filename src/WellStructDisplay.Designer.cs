@@ -35,6 +35,7 @@ namespace WellStructChart
             // panel1
             // 
             this.panel1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.panel1.ContextMenuStrip = this.contextMenuStrip1;
             this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel1.Location = new System.Drawing.Point(0, 0);
             this.panel1.Name = "panel1";
@@ -55,12 +56,14 @@ namespace WellStructChart
             this.saveAsMenu.Name = "saveAsMenu";
             this.saveAsMenu.Size = new System.Drawing.Size(112, 22);
             this.saveAsMenu.Text = "另存为";
+            this.saveAsMenu.Click += new System.EventHandler(this.saveAsMenu_Click);
             // 
             // closeMenu
             // 
             this.closeMenu.Name = "closeMenu";
             this.closeMenu.Size = new System.Drawing.Size(112, 22);
             this.closeMenu.Text = "关闭";
+            this.closeMenu.Click += new System.EventHandler(this.closeMenu_Click);
             // 
             // WellStructDisplay
             // 

@@ -115,6 +115,24 @@ namespace WellStructChart
             this.closeMenu.Text = GlobalResource.GetResourceValue(GlobalCulture.CurrentCulture, "WellStructChart.WellStructDisplay", "closeMenu.Text");
         }
 
+        //另存为图片，格式按所选的文件类型
+        private void saveAsMenu_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog saveDialog = new SaveFileDialog();
+            saveDialog.Filter = "PNG|*.png|JPEG|*.jpg|BMP|*.bmp";
+            if (saveDialog.ShowDialog() == DialogResult.OK)
+            {
+                ImageFormat[] formats = { ImageFormat.Png, ImageFormat.Jpeg, ImageFormat.Bmp };
+                picture.Save(saveDialog.FileName, formats[saveDialog.FilterIndex - 1]);
+            }
+        }
+
+        //关闭井身结构示意图
+        private void closeMenu_Click(object sender, EventArgs e)
+        {
+            this.Dispose();
+        }
+
         #endregion
     }
 }
