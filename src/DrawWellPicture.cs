@@ -171,6 +171,7 @@ namespace WellStructChart
                         }
                         maxDepth = this.maxDepth;
                         Sort = "TGXS desc";
+                        isEng = true;
                         dataRows = datagroup.Select("TGMC <> ''", "TGXS desc");
                     }
                 }

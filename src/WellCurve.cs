@@ -39,10 +39,10 @@ namespace WellStructChart
         /// axis than the data reaches, but never a shallower one.
         /// </summary>
         private float maxDepth;
-        private string horizonTitle;
-        private string verticalTitle;
-        private string designName;
-        private string realityName;
+        private string horizonTitle = "";
+        private string verticalTitle = "";
+        private string designName = "";
+        private string realityName = "";
 
         protected override void Dispose(bool disposing)
         {
@@ -191,6 +191,12 @@ namespace WellStructChart
                 // that case.
                 if (panel1.Width > 0 && panel1.Height > 0)
                 {
+                    // Releases the previous drawing's bitmap and Graphics before making new ones.
+                    if (curveGraphics != null)
+                    {
+                        curveGraphics.Dispose();
+                        curveImage.Dispose();
+                    }
                     curveImage = new Bitmap(panel1.Width, panel1.Height);   //设置背景图片
                     curveGraphics = Graphics.FromImage(curveImage); //创建当前图片的绘图类
                     curvePen = new Pen(Color.Black, 1f);  //记录当前选择的画笔
@@ -264,6 +270,8 @@ namespace WellStructChart
                     MessageManager.ErrorManagerBox.Show("ECSC0240001E", ex);
                 }
             }
+            else
+                designCurveInfos = null;
         }
 
         /// <summary>
@@ -302,6 +310,8 @@ namespace WellStructChart
                     MessageManager.ErrorManagerBox.Show("ECSC0240001E", ex);
                 }
             }
+            else
+                realityCurveInfos = null;
         }
 
         /// <summary>
@@ -345,16 +355,17 @@ namespace WellStructChart
         /// <param name="hStep">横坐标步骤</param>
         private void getMaxMarkByStep(int vStep, int hStep)
         {
-            // The marks are computed only when both maxima are positive; otherwise they keep their
+            // The marks are computed when either maximum is positive; otherwise they keep their
             // previous values.
-            if (maxDepth > 0 && maxProgress > 0)
+            if (maxDepth > 0 || maxProgress > 0)
             {
                 int vIntValue = Convert.ToInt32(maxDepth);
                 int hIntValue = Convert.ToInt32(maxProgress);
                 // Rounds up to the next whole step: progress 437 with step 10 gives 440, and depth
-                // 2750 with step 400 gives 2800; an exact multiple stays unchanged.
-                maxHMark = hIntValue % hStep == 0 ? hIntValue : ((hIntValue / hStep) + 1) * hStep;
-                maxVMark = vIntValue % vStep == 0 ? vIntValue : ((vIntValue / vStep) + 1) * vStep;
+                // 2750 with step 400 gives 2800; an exact multiple stays unchanged, and 0 (a
+                // vertical well) gives one step.
+                maxHMark = hIntValue % hStep == 0 && hIntValue > 0 ? hIntValue : ((hIntValue / hStep) + 1) * hStep;
+                maxVMark = vIntValue % vStep == 0 && vIntValue > 0 ? vIntValue : ((vIntValue / vStep) + 1) * vStep;
             }
         }
 

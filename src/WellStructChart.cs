@@ -113,13 +113,13 @@ namespace WellStructChart
         //得到井身面板接口传送的数据集
         private void dataSourceManager_QueryData(object sender, QueryDataEventArgs e)
         {
-          // Only a previously set well name is replaced. The text after the first '=' of the where
-          // condition becomes the name. A condition without '=' throws IndexOutOfRangeException
-          // here.
+          // Only a previously set well name is replaced, and only by a query on one of this panel's
+          // data sources whose where condition holds '='. The text after the first '=' becomes
+          // the name.
           if (this.wellName == string.Empty)
           {
           }
-          else
+          else if ((e.DataSourceName == this.wellDataSourceId || e.DataSourceName == this.realityDataSourceId || e.DataSourceName == this.designDataSourceId) && e.WhereCondition.Contains("="))
             this.wellName = e.WhereCondition.Split('=')[1];
           
           DataTable data = new DataTable();
@@ -236,7 +236,7 @@ namespace WellStructChart
 
                   source = (BindingSource)dataSourceManager.GetDataSource(wellDataSourceId);
                   QueryDataEventArgs queryCondition = dataSourceManager.getQueryCondition(wellDataSourceId);
-                  if (source == null)
+                  if (source == null || !queryCondition.WhereCondition.Contains("="))
                   {
                     this.wellName = string.Empty;
                   }
@@ -256,10 +256,9 @@ namespace WellStructChart
                   if (source != null)
                     this.designData = (DataTable)source.DataSource;
 
-                  // source now holds the design lookup. The first draw therefore happens only when
-                  // the design source exists, even if the well or reality data is present. Without
-                  // it, "" is returned.
-                  if (source != null)
+                  // source now holds the design lookup. The first draw happens when any of the
+                  // three sources exists; without any, "" is returned.
+                  if (source != null || this.wellData != null || this.realityData != null)
                   {
                     returnValue = this.addControl();
                   }
@@ -421,6 +420,8 @@ namespace WellStructChart
                     curve.RealityName = realityName;
                     curve.DesignName = designName;
                     curve.Dock = DockStyle.Fill;
+                    while (panel2.Controls.Count > 0)
+                        panel2.Controls[0].Dispose();
                     panel2.Controls.Clear();
                     panel2.Controls.Add(curve);
                     // When there is no curve data, maxDepth keeps its value from the last build,
@@ -434,6 +435,8 @@ namespace WellStructChart
                     wellStructDisplay = new WellStructDisplay(wellData);
                     wellStructDisplay.Dock = DockStyle.Fill;
                     wellStructDisplay.MaxDepth = maxDepth;
+                    while (panel1.Controls.Count > 0)
+                        panel1.Controls[0].Dispose();
                     panel1.Controls.Clear();
                     panel1.Controls.Add(wellStructDisplay);
                 }

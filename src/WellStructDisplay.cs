@@ -67,8 +67,15 @@ namespace WellStructChart
             // collapsed sizes skip drawing.
             if (panel1.Width > 0 && panel1.Height > 0)
             {
-                // Every resize creates a new bitmap, Graphics, Pen and brushes without disposing
-                // the previous ones.
+                // Every resize creates a new bitmap, Graphics, Pen and brushes, and first releases
+                // the previous drawing's.
+                if (graphics != null)
+                {
+                    graphics.Dispose();
+                    pen.Dispose();
+                    brush.Dispose();
+                    picture.Dispose();
+                }
                 picture = new Bitmap(panel1.Width, panel1.Height);
                 graphics = Graphics.FromImage(picture);
                 pen = new Pen(Color.Black, 1);

@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -11,11 +13,11 @@ namespace WellStructChart.Tests
     public class WellStructChartTests
     {
         private static readonly string[] ids = { "well", "design", "reality" };
+        private static readonly string folder = Path.Combine(Path.GetTempPath(), "WellStructChartTests");
 
         // 两口井的小数据：井身结构、设计轨迹、实际轨迹
         private static CsvDataSourceManager Manager(string well)
         {
-            string folder = Path.Combine(Path.GetTempPath(), "WellStructChartTests");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "well.csv"),
                 "井号,井深,套管名称,套管外径,套管下深,水泥返深,钻头直径\n" +
@@ -97,6 +99,72 @@ namespace WellStructChart.Tests
             Assert.StartsWith("X2-", curve.HorizonTile);
             Assert.Equal(3100, curve.MaxDepth);
             Assert.True(Holds((Bitmap)curve.Controls[0].BackgroundImage, Color.Blue));
+        }
+
+        [Fact]
+        public void OnlyThePanelsSourcesRenameTheWell()
+        {
+            CsvDataSourceManager manager = Manager("X1");
+            manager.AddDataSource("other", Path.Combine(folder, "well.csv"), "井号=X1");
+            WellStructChart chart = Chart(manager);
+            chart.SetContainer(Container());
+            chart.Initialize("");
+
+            manager.Query("other", "井号=X2");
+            manager.Query("design", "");
+            Assert.StartsWith("X1-", Curve(chart).HorizonTile);
+
+            // 井数据源的条件没有“=”时不取井名
+            manager.AddDataSource("well", Path.Combine(folder, "well.csv"), "");
+            chart = Chart(manager);
+            chart.SetContainer(Container());
+            Assert.Equal("true", chart.Initialize(""));
+            Assert.Equal("水平位移(m)", Curve(chart).HorizonTile);
+        }
+
+        [Fact]
+        public void InitializeDrawsWithoutTheDesignSource()
+        {
+            Manager("X1");
+            CsvDataSourceManager manager = new CsvDataSourceManager();
+            foreach (string id in new[] { "well", "reality" })
+                manager.AddDataSource(id, Path.Combine(folder, id + ".csv"), "井号=X1");
+            WellStructChart chart = Chart(manager);
+            chart.SetContainer(Container());
+
+            Assert.Equal("true", chart.Initialize(""));
+            Assert.True(Holds((Bitmap)Curve(chart).Controls[0].BackgroundImage, Color.Red));
+            Assert.IsType<WellStructDisplay>(chart.Controls["panel1"].Controls[0]);
+        }
+
+        private static DataTable Track(params double[] points)
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("水平位移", typeof(double));
+            table.Columns.Add("垂深", typeof(double));
+            for (int i = 0; i < points.Length; i += 2)
+                table.Rows.Add(points[i], points[i + 1]);
+            return table;
+        }
+
+        [Fact]
+        public void CurveRules()
+        {
+            // 未设标题也能绘制；直井（水平位移全为 0）沿纵轴画出（图例在右侧，不在这一条内）
+            Rectangle strip = new Rectangle(0, 100, 100, 300);
+            WellCurve curve = new WellCurve();
+            curve.DesignCurveData = Track(0, 0, 0, 1300, 0, 2600);
+            curve.Size = new Size(600, 500);
+            Bitmap first = (Bitmap)curve.Controls[0].BackgroundImage;
+            Assert.True(Holds(first.Clone(strip, first.PixelFormat), Color.Blue));
+
+            // 清空设计数据后不再画旧的设计曲线，旧图片已释放
+            curve.DesignCurveData = null;
+            curve.RealityCurveData = Track(0, 0, 60, 1300, 160, 2600);
+            curve.Size = new Size(610, 500);
+            Bitmap picture = (Bitmap)curve.Controls[0].BackgroundImage;
+            Assert.False(Holds(picture.Clone(strip, picture.PixelFormat), Color.Blue));
+            Assert.Throws<ArgumentException>(() => first.Width);
         }
 
         [Fact]

@@ -66,6 +66,13 @@ namespace WellStructChart.Tests
             AssertCasing(picture, 10, 2595, 2600);
             AssertCasing(picture, 20, 1795, 2600);
             AssertCasing(picture, 30, 298, 2600);
+
+            // 改变大小时重画，旧图片已释放
+            WellStructDisplay display = Display(ChineseTable(), 2600);
+            Image first = display.Controls[0].BackgroundImage;
+            display.Size = new Size(260, 600);
+            AssertCasing((Bitmap)display.Controls[0].BackgroundImage, 10, 2595, 2600);
+            Assert.Throws<ArgumentException>(() => first.Width);
         }
 
         [Fact]
@@ -88,6 +95,14 @@ namespace WellStructChart.Tests
             AssertCasing(picture, 20, 1795, 2595);
             AssertCasing(picture, 30, 298, 2595);
             Assert.True(Dark(picture, 30 + 8, header + 57), "表层's cement mark at its own depth");
+
+            // 英文列名而没有井深列
+            table = Table("TGMC,TGWJ,TGXS,SNFS,ZTZJ",
+                new object[] { "surface casing", 339.7, 298, 0, 444.5 },
+                new object[] { "production casing", 139.7, 2595, 1500, 215.9 });
+            picture = Draw(table, 0);
+            AssertCasing(picture, 10, 2595, 2595);
+            AssertCasing(picture, 20, 298, 2595);
 
             // 两段油套画成同一列的一根生产套管，下一根套管占第二列
             picture = Draw(Table("井深,套管名称,套管外径,套管下深,水泥返深,钻头直径",
