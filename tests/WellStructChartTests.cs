@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -137,30 +136,22 @@ namespace WellStructChart.Tests
             Assert.IsType<WellStructDisplay>(chart.Controls["panel1"].Controls[0]);
         }
 
-        private static DataTable Track(params double[] points)
-        {
-            DataTable table = new DataTable();
-            table.Columns.Add("水平位移", typeof(double));
-            table.Columns.Add("垂深", typeof(double));
-            for (int i = 0; i < points.Length; i += 2)
-                table.Rows.Add(points[i], points[i + 1]);
-            return table;
-        }
-
         [Fact]
         public void CurveRules()
         {
             // 未设标题也能绘制；直井（水平位移全为 0）沿纵轴画出（图例在右侧，不在这一条内）
             Rectangle strip = new Rectangle(0, 100, 100, 300);
             WellCurve curve = new WellCurve();
-            curve.DesignCurveData = Track(0, 0, 0, 1300, 0, 2600);
+            curve.DesignCurveData = WellStructDisplayTests.Table("水平位移,垂深",
+                new object[] { 0, 0 }, new object[] { 0, 1300 }, new object[] { 0, 2600 });
             curve.Size = new Size(600, 500);
             Bitmap first = (Bitmap)curve.Controls[0].BackgroundImage;
             Assert.True(Holds(first.Clone(strip, first.PixelFormat), Color.Blue));
 
             // 清空设计数据后不再画旧的设计曲线，旧图片已释放
             curve.DesignCurveData = null;
-            curve.RealityCurveData = Track(0, 0, 60, 1300, 160, 2600);
+            curve.RealityCurveData = WellStructDisplayTests.Table("水平位移,垂深",
+                new object[] { 0, 0 }, new object[] { 60, 1300 }, new object[] { 160, 2600 });
             curve.Size = new Size(610, 500);
             Bitmap picture = (Bitmap)curve.Controls[0].BackgroundImage;
             Assert.False(Holds(picture.Clone(strip, picture.PixelFormat), Color.Blue));

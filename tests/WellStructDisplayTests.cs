@@ -12,7 +12,7 @@ namespace WellStructChart.Tests
         // 250×600 的面板：标题占 50 px，上下各留 50 px，绘图高 500 px
         private const int header = 50;
 
-        private static DataTable Table(string columns, params object[][] rows)
+        internal static DataTable Table(string columns, params object[][] rows)
         {
             DataTable table = new DataTable();
             foreach (string column in columns.Split(','))
