@@ -61,18 +61,17 @@ namespace WellStructChart.Tests
         [Fact]
         public void DrawsEachCasingToItsSettingDepthInItsOwnColumn()
         {
-            Bitmap picture = Draw(ChineseTable(), 2600);
+            WellStructDisplay display = Display(ChineseTable(), 2600);
+            Bitmap picture = (Bitmap)display.Controls[0].BackgroundImage;
 
             AssertCasing(picture, 10, 2595, 2600);
             AssertCasing(picture, 20, 1795, 2600);
             AssertCasing(picture, 30, 298, 2600);
 
             // 改变大小时重画，旧图片已释放
-            WellStructDisplay display = Display(ChineseTable(), 2600);
-            Image first = display.Controls[0].BackgroundImage;
             display.Size = new Size(260, 600);
             AssertCasing((Bitmap)display.Controls[0].BackgroundImage, 10, 2595, 2600);
-            Assert.Throws<ArgumentException>(() => first.Width);
+            Assert.Throws<ArgumentException>(() => picture.Width);
         }
 
         [Fact]
