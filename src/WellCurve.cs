@@ -117,7 +117,7 @@ namespace WellStructChart
         /// <summary>
         /// 图片抬头
         /// </summary>
-        public string HorizonTile
+        public string HorizonTitle
         {
             get { return horizonTitle; }
             set { horizonTitle = value; }

@@ -410,11 +410,11 @@ namespace WellStructChart
                     curve.DesignCurveData = designData;
                     if (!string.IsNullOrEmpty(wellName))
                     {
-                        curve.HorizonTile = wellName + "-" + horizonTitle;//关联井名称并重新设置标题行
+                        curve.HorizonTitle = wellName + "-" + horizonTitle;//关联井名称并重新设置标题行
                     }
                     else
                     {
-                        curve.HorizonTile = horizonTitle;
+                        curve.HorizonTitle = horizonTitle;
                     }
                     curve.VerticalTitle = verticalTitle;
                     curve.RealityName = realityName;

@@ -79,7 +79,7 @@ namespace WellStructChart.Tests
             Bitmap picture = (Bitmap)curve.Controls[0].BackgroundImage;
             Assert.True(Holds(picture, Color.Blue));
             Assert.True(Holds(picture, Color.Red));
-            Assert.StartsWith("X1-", curve.HorizonTile);
+            Assert.StartsWith("X1-", curve.HorizonTitle);
             Assert.Equal(2600, curve.MaxDepth);
         }
 
@@ -95,7 +95,7 @@ namespace WellStructChart.Tests
                 manager.Query(id, "井号=X2");
 
             WellCurve curve = Curve(chart);
-            Assert.StartsWith("X2-", curve.HorizonTile);
+            Assert.StartsWith("X2-", curve.HorizonTitle);
             Assert.Equal(3100, curve.MaxDepth);
             Assert.True(Holds((Bitmap)curve.Controls[0].BackgroundImage, Color.Blue));
         }
@@ -111,14 +111,14 @@ namespace WellStructChart.Tests
 
             manager.Query("other", "井号=X2");
             manager.Query("design", "");
-            Assert.StartsWith("X1-", Curve(chart).HorizonTile);
+            Assert.StartsWith("X1-", Curve(chart).HorizonTitle);
 
             // 井数据源的条件没有“=”时不取井名
             manager.AddDataSource("well", Path.Combine(folder, "well.csv"), "");
             chart = Chart(manager);
             chart.SetContainer(Container());
             Assert.Equal("true", chart.Initialize(""));
-            Assert.Equal("水平位移(m)", Curve(chart).HorizonTile);
+            Assert.Equal("水平位移(m)", Curve(chart).HorizonTitle);
         }
 
         [Fact]
