@@ -68,7 +68,7 @@ namespace WellStructChart
         /// </summary>
         /// <param name="datagroup">数据集</param>
         /// <returns></returns>
-        public Image drawPictureByDate(DataTable datagroup)
+        public Image drawPictureByData(DataTable datagroup)
         {
             // Returns null for a missing or empty table; an empty table also shows a notice.
             if (datagroup == null)
@@ -504,17 +504,17 @@ namespace WellStructChart
         /// 通过参数画线
         /// </summary>
         /// <param name="width">外径</param>
-        /// <param name="highth">下入深度</param>
-        /// <param name="lable">外径描述</param>
+        /// <param name="settingDepth">下入深度</param>
+        /// <param name="label">外径描述</param>
         /// <param name="top">顶深</param>
         /// <param name="bottom">底深</param>
         /// <param name="length"></param>
         /// <param name="depth">最大深度</param>
-        /// <param name="imgName">图片</param>
-        /// <param name="sLable"></param>
+        /// <param name="image">图片</param>
+        /// <param name="cementLabel"></param>
         /// <param name="sDrillDiameter"></param>
         /// <param name="currentDepth"></param>
-        private void DrawLine(int width, int highth, string lable, int top, int bottom, int length, int depth, Image imgName, string sLable, string sDrillDiameter, string currentDepth)
+        private void DrawLine(int width, int settingDepth, string label, int top, int bottom, int length, int depth, Image image, string cementLabel, string sDrillDiameter, string currentDepth)
         {
             int locationx1 = 0;
             int locationy1 = 0;
@@ -525,13 +525,13 @@ namespace WellStructChart
             decimal b = (Decimal)1.0;
             int m = 1;
 
-            tempX = imgName.Width / 2;
+            tempX = image.Width / 2;
             if (depth != 0)
             {
-                b = (Decimal)(imgName.Height - 50 - 50) / depth;
+                b = (Decimal)(image.Height - 50 - 50) / depth;
             }
 
-            highth = Convert.ToInt32(highth * b);
+            settingDepth = Convert.ToInt32(settingDepth * b);
             top = Convert.ToInt32(top * b);
             bottom = Convert.ToInt32(bottom * b);
             length = Convert.ToInt32(length * b);
@@ -539,14 +539,14 @@ namespace WellStructChart
             locationx1 = tempX;
             locationy1 = 0;
 
-            if (dep.Count != 0 && highth != 0)
+            if (dep.Count != 0 && settingDepth != 0)
             {
                 for (int q = 0; q < dep.Count; q++)
                 {
                     // Every earlier casing within 25 px of this depth and with a different name
                     // raises count, which moves this casing's labels up by 25 px each time;
                     // production casing never adds to count.
-                    if (dep[q] - highth <= 25 && dep[q] - highth >= -25)
+                    if (dep[q] - settingDepth <= 25 && dep[q] - settingDepth >= -25)
                     {
                         if (!casingName.Equals(names[q]) && !casingName.Equals("油套") && !casingName.Equals("production casing"))
                             count++;
@@ -554,9 +554,9 @@ namespace WellStructChart
                 }
             }
 
-            if (highth != 0)
+            if (settingDepth != 0)
             {
-                dep.Add(highth);
+                dep.Add(settingDepth);
                 names.Add(casingName);
             }
             locationx1 = 0;
@@ -566,7 +566,7 @@ namespace WellStructChart
             // caller's pattern expects it.
             graphics.TranslateTransform(locationx1, locationy1);
             pen.DashStyle = DashStyle.Dot;
-            PutLine(0, 0, highth, 90);
+            PutLine(0, 0, settingDepth, 90);
             pen.DashStyle = DashStyle.Solid;
             PutLine(0, 0, picture.Width, 0);
 
@@ -581,17 +581,17 @@ namespace WellStructChart
                     casingCount++;
                     locationx1 = casingCount * 10;
                     oilCasing.position = locationx1;
-                    oilCasing.label = lable;
+                    oilCasing.label = label;
                     oilCasing.currentDepth = currentDepth;
-                    oilCasing.depth = highth;
+                    oilCasing.depth = settingDepth;
                 }
                 else
                 {
                     locationx1 = oilCasing.position;
-                    lable = oilCasing.label + "+" + lable;
-                    oilCasing.label = lable;
+                    label = oilCasing.label + "+" + label;
+                    oilCasing.label = label;
                     currentDepth = oilCasing.currentDepth;
-                    highth = oilCasing.depth;
+                    settingDepth = oilCasing.depth;
                 }
             }
             else
@@ -601,7 +601,7 @@ namespace WellStructChart
             }
 
             graphics.TranslateTransform(locationx1, locationy1);
-            PutLine(0, 0, highth, 90);
+            PutLine(0, 0, settingDepth, 90);
 
             // With these two names this condition is always true, so the cement mark is always
             // drawn.
@@ -617,16 +617,16 @@ namespace WellStructChart
             // Casings set shallower than 130 px keep their labels at the shoe, since moving them
             // up would push them off the top; deeper ones move up by count rows and get a white
             // backing so the text stays readable over lines.
-            if (highth < 130)
+            if (settingDepth < 130)
             {
-                graphics.DrawString("φ".ToUpper() + sDrillDiameter, new Font("Tahoma", 8), Brushes.Black, new PointF(15, highth - 13));
-                graphics.DrawString(lable + "mm" + casingName + "×" + currentDepth + "m", new Font("Tahoma", 8), Brushes.Black, new PointF(15, highth));
+                graphics.DrawString("φ".ToUpper() + sDrillDiameter, new Font("Tahoma", 8), Brushes.Black, new PointF(15, settingDepth - 13));
+                graphics.DrawString(label + "mm" + casingName + "×" + currentDepth + "m", new Font("Tahoma", 8), Brushes.Black, new PointF(15, settingDepth));
             }
             else
             {
-                graphics.DrawString("φ".ToUpper() + sDrillDiameter, new Font("Tahoma", 8), Brushes.Black, new PointF(15, (highth - 13) - (count * position)));
-                graphics.FillRectangle(Brushes.White, 15, highth - (count * position), 200, 12);
-                graphics.DrawString(lable + "mm" + casingName + "×" + currentDepth + "m", new Font("Tahoma", 8), Brushes.Black, new PointF(15, highth - (count * position)));
+                graphics.DrawString("φ".ToUpper() + sDrillDiameter, new Font("Tahoma", 8), Brushes.Black, new PointF(15, (settingDepth - 13) - (count * position)));
+                graphics.FillRectangle(Brushes.White, 15, settingDepth - (count * position), 200, 12);
+                graphics.DrawString(label + "mm" + casingName + "×" + currentDepth + "m", new Font("Tahoma", 8), Brushes.Black, new PointF(15, settingDepth - (count * position)));
             }
             graphics.TranslateTransform(-locationx1, -locationy1);
         }
@@ -636,17 +636,17 @@ namespace WellStructChart
         /// </summary>
         /// <param name="startX"></param>
         /// <param name="startY"></param>
-        /// <param name="lenght"></param>
-        /// <param name="dreege"></param>
-        private void PutLine(int startX, int startY, int lenght, int dreege)
+        /// <param name="length"></param>
+        /// <param name="degree"></param>
+        private void PutLine(int startX, int startY, int length, int degree)
         {
             int endX = 0;
             int endY = 0;
 
             // Converts degrees to radians: 90 gives a straight line down, since the y axis points
             // downward, and 0 gives a line to the right.
-            endX = Convert.ToInt32(lenght * Math.Cos(0.017453292222222222 * dreege)) + startX;
-            endY = Convert.ToInt32(lenght * Math.Sin(0.017453292222222222 * dreege)) + startY;
+            endX = Convert.ToInt32(length * Math.Cos(0.017453292222222222 * degree)) + startX;
+            endY = Convert.ToInt32(length * Math.Sin(0.017453292222222222 * degree)) + startY;
             graphics.DrawLine(pen, startX, startY, endX, endY);
         }
     }

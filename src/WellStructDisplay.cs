@@ -100,7 +100,7 @@ namespace WellStructChart
 
                 //设置无触发时井的长度
                 drawPicture.MaxDepth = maxDepth;
-                Image newPicture = drawPicture.drawPictureByDate(this.data);
+                Image newPicture = drawPicture.drawPictureByData(this.data);
                 // A null result keeps the blank bitmap with its header.
                 if (newPicture != null)
                     picture = newPicture;

@@ -128,9 +128,9 @@ namespace WellStructChart.Tests
             Console.SetError(error);
             try
             {
-                Assert.Null(drawPicture.drawPictureByDate(new DataTable()));
+                Assert.Null(drawPicture.drawPictureByData(new DataTable()));
                 Assert.Contains("没有得到业务数据", error.ToString());
-                Assert.Null(drawPicture.drawPictureByDate(null));
+                Assert.Null(drawPicture.drawPictureByData(null));
             }
             finally
             {
