@@ -518,26 +518,20 @@ namespace WellStructChart
         {
             int locationx1 = 0;
             int locationy1 = 0;
-            int tempX = 0;
 
             // Pixels per depth unit, keeping 50 px margins above and below: a 1100 px image at
             // depth 2000 gives 0.5, so 1500 m lands at 750 px. With depth 0 it stays at 1.
-            decimal b = (Decimal)1.0;
-            int m = 1;
+            decimal scale = 1;
 
-            tempX = image.Width / 2;
             if (depth != 0)
             {
-                b = (Decimal)(image.Height - 50 - 50) / depth;
+                scale = (decimal)(image.Height - 50 - 50) / depth;
             }
 
-            settingDepth = Convert.ToInt32(settingDepth * b);
-            top = Convert.ToInt32(top * b);
-            bottom = Convert.ToInt32(bottom * b);
-            length = Convert.ToInt32(length * b);
-
-            locationx1 = tempX;
-            locationy1 = 0;
+            settingDepth = Convert.ToInt32(settingDepth * scale);
+            top = Convert.ToInt32(top * scale);
+            bottom = Convert.ToInt32(bottom * scale);
+            length = Convert.ToInt32(length * scale);
 
             if (dep.Count != 0 && settingDepth != 0)
             {
@@ -559,11 +553,8 @@ namespace WellStructChart
                 dep.Add(settingDepth);
                 names.Add(casingName);
             }
-            locationx1 = 0;
-            locationy1 = 0;
-            // The translations here are not undone at the end of the call; the final reset
-            // reverses only the second offset, so each call leaves the graphics origin where the
-            // caller's pattern expects it.
+            // The first translation is by (0, 0) and the final reset reverses the second, so each
+            // call leaves the graphics origin where it found it.
             graphics.TranslateTransform(locationx1, locationy1);
             pen.DashStyle = DashStyle.Dot;
             PutLine(0, 0, settingDepth, 90);
