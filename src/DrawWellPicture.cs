@@ -83,7 +83,6 @@ namespace WellStructChart
 
             oilCasing = new CasingInfo();
 
-            string Time = "";
             string depths2 = "";
             string Surface_diameter = "";
             string downin_depth = "";
@@ -92,7 +91,6 @@ namespace WellStructChart
             string floatCount = "";
 
             float maxDepth = 0;
-            bool existsflag = false;
             string Sort = "";
 
             casingCount = 0;
@@ -191,15 +189,12 @@ namespace WellStructChart
                         dataRows = datagroup.Select("套管名称 <> ''", Sort);
                 }
 
-                existsflag = true;
-
                 bool isSurface = false;
 
                 // Rows go from deepest to shallowest, so the first casing takes the first column
                 // and each shallower one goes further right.
                 for (int i = 0; i < dataRows.Length; i++)
                 {
-                    existsflag = false;
                     drillDiameter = "";
                     depths1 = "";
                     if (isEng)
@@ -397,7 +392,6 @@ namespace WellStructChart
                             if (dataRows[i]["钻头直径"].ToString() != null && !dataRows[i]["钻头直径"].ToString().Equals(""))
                             {
                                 drillDiameter = dataRows[i]["钻头直径"].ToString();
-                                Time = dataRows[i]["钻头直径"].ToString();
                             }
                         }
                         else if (datagroup.Columns.Contains("ZTZJ"))
@@ -405,7 +399,6 @@ namespace WellStructChart
                             if (dataRows[i]["ZTZJ"].ToString() != null && !dataRows[i]["ZTZJ"].ToString().Equals(""))
                             {
                                 drillDiameter = dataRows[i]["ZTZJ"].ToString();
-                                Time = dataRows[i]["ZTZJ"].ToString();
                             }
                         }
                         //套管直径
