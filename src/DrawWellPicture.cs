@@ -83,10 +83,10 @@ namespace WellStructChart
 
             oilCasing = new CasingInfo();
 
-            string depths2 = "";
-            string Surface_diameter = "";
-            string downin_depth = "";
-            string depths1 = "";
+            string cementDepth = "";
+            string casingDiameter = "";
+            string settingDepth = "";
+            string holeDepth = "";
             string drillDiameter = "";
             string floatCount = "";
 
@@ -196,7 +196,7 @@ namespace WellStructChart
                 for (int i = 0; i < dataRows.Length; i++)
                 {
                     drillDiameter = "";
-                    depths1 = "";
+                    holeDepth = "";
                     if (isEng)
                         casingName = datagroup.Rows[i]["TGMC"].ToString();
                     else
@@ -237,22 +237,22 @@ namespace WellStructChart
                         {
                             if (dataRows[i]["套管外径"].ToString() != null && !dataRows[i]["套管外径"].ToString().Equals(""))
                             {
-                                Surface_diameter = dataRows[i]["套管外径"].ToString();
+                                casingDiameter = dataRows[i]["套管外径"].ToString();
                             }
                             else
                             {
-                                Surface_diameter = "";
+                                casingDiameter = "";
                             }
                         }
                         else if (datagroup.Columns.Contains("TGWJ"))
                         {
                             if (dataRows[i]["TGWJ"].ToString() != null && !dataRows[i]["TGWJ"].ToString().Equals(""))
                             {
-                                Surface_diameter = dataRows[i]["TGWJ"].ToString();
+                                casingDiameter = dataRows[i]["TGWJ"].ToString();
                             }
                             else
                             {
-                                Surface_diameter = "";
+                                casingDiameter = "";
                             }
                         }
 
@@ -260,105 +260,105 @@ namespace WellStructChart
                         {
                             if (dataRows[i]["套管下深"].ToString() != null && !dataRows[i]["套管下深"].ToString().Equals(""))
                             {
-                                downin_depth = dataRows[i]["套管下深"].ToString();
+                                settingDepth = dataRows[i]["套管下深"].ToString();
                             }
                             else
                             {
-                                downin_depth = "";
+                                settingDepth = "";
                             }
                         }
                         else if (datagroup.Columns.Contains("TGXS"))
                         {
                             if (dataRows[i]["TGXS"].ToString() != null && !dataRows[i]["TGXS"].ToString().Equals(""))
                             {
-                                downin_depth = dataRows[i]["TGXS"].ToString();
+                                settingDepth = dataRows[i]["TGXS"].ToString();
                             }
                             else
                             {
-                                downin_depth = "";
+                                settingDepth = "";
                             }
                         }
 
                         // The setting depth falls back to the run depth column, and to "0" if both
                         // are empty.
-                        if (downin_depth.Trim().Length == 0)
+                        if (settingDepth.Trim().Length == 0)
                         {
                             if (datagroup.Columns.Contains("下入深度"))
                             {
                                 if (dataRows[i]["下入深度"].ToString() != null && !dataRows[i]["下入深度"].ToString().Equals(""))
                                 {
-                                    downin_depth = dataRows[i]["下入深度"].ToString();
+                                    settingDepth = dataRows[i]["下入深度"].ToString();
                                 }
                                 else
                                 {
-                                    downin_depth = "";
+                                    settingDepth = "";
                                 }
                             }
                             else if (datagroup.Columns.Contains("XRSD"))
                             {
                                 if (dataRows[i]["XRSD"].ToString() != null && !dataRows[i]["XRSD"].ToString().Equals(""))
                                 {
-                                    downin_depth = dataRows[i]["XRSD"].ToString();
+                                    settingDepth = dataRows[i]["XRSD"].ToString();
                                 }
                                 else
                                 {
-                                    downin_depth = "";
+                                    settingDepth = "";
                                 }
                             }
                         }
 
-                        if (downin_depth.Trim().Length == 0)
+                        if (settingDepth.Trim().Length == 0)
                         {
-                            downin_depth = "0";
+                            settingDepth = "0";
                         }
                         //套管外
                         if (datagroup.Columns.Contains("水泥返深"))
                         {
                             if (dataRows[i]["水泥返深"].ToString() != null && !dataRows[i]["水泥返深"].ToString().Equals(""))
                             {
-                                depths2 = dataRows[i]["水泥返深"].ToString();
+                                cementDepth = dataRows[i]["水泥返深"].ToString();
                             }
                             else
                             {
-                                depths2 = "";
+                                cementDepth = "";
                             }
                         }
                         else if (datagroup.Columns.Contains("SNFS"))
                         {
                             if (dataRows[i]["SNFS"].ToString() != null && !dataRows[i]["SNFS"].ToString().Equals(""))
                             {
-                                depths2 = dataRows[i]["SNFS"].ToString();
+                                cementDepth = dataRows[i]["SNFS"].ToString();
                             }
                             else
                             {
-                                depths2 = "";
+                                cementDepth = "";
                             }
                         }
 
                         // Planned cement top first, then the actual one; if both are empty it
                         // becomes the hole depth below.
-                        if (depths2.Trim().Length == 0)
+                        if (cementDepth.Trim().Length == 0)
                         {
                             if (datagroup.Columns.Contains("实际水泥返深"))
                             {
                                 if (dataRows[i]["实际水泥返深"].ToString() != null && !dataRows[i]["实际水泥返深"].ToString().Equals(""))
                                 {
-                                    depths2 = dataRows[i]["实际水泥返深"].ToString();
+                                    cementDepth = dataRows[i]["实际水泥返深"].ToString();
                                 }
                                 else
                                 {
-                                    depths2 = "";
+                                    cementDepth = "";
                                 }
                             }
                             else if (datagroup.Columns.Contains("SJSNFS"))
                             {
                                 if (dataRows[i]["SJSNFS"].ToString() != null && !dataRows[i]["SJSNFS"].ToString().Equals(""))
                                 {
-                                    depths2 = dataRows[i]["SJSNFS"].ToString();
+                                    cementDepth = dataRows[i]["SJSNFS"].ToString();
                                 }
                                 else
                                 {
-                                    depths2 = "";
+                                    cementDepth = "";
                                 }
                             }
                         }
@@ -368,22 +368,22 @@ namespace WellStructChart
                         {
                             if (dataRows[i]["井深"].ToString() != null && !dataRows[i]["井深"].ToString().Equals(""))
                             {
-                                depths1 = dataRows[i]["井深"].ToString();
+                                holeDepth = dataRows[i]["井深"].ToString();
                             }
                             else
                             {
-                                depths1 = "";
+                                holeDepth = "";
                             }
                         }
                         else if (datagroup.Columns.Contains("JS"))
                         {
                             if (dataRows[i]["JS"].ToString() != null && !dataRows[i]["JS"].ToString().Equals(""))
                             {
-                                depths1 = dataRows[i]["JS"].ToString();
+                                holeDepth = dataRows[i]["JS"].ToString();
                             }
                             else
                             {
-                                depths1 = "";
+                                holeDepth = "";
                             }
                         }
                         //钻头直径
@@ -402,8 +402,8 @@ namespace WellStructChart
                             }
                         }
                         //套管直径
-                        if (Surface_diameter.Equals(""))
-                            Surface_diameter = drillDiameter;
+                        if (casingDiameter.Equals(""))
+                            casingDiameter = drillDiameter;
 
                         //是否带有浮箍器
                         if (datagroup.Columns.Contains("套管扶正器个数"))
@@ -430,13 +430,13 @@ namespace WellStructChart
                         }
                         // Fallback chain: an empty hole depth takes the setting depth, and an
                         // empty cement top takes the hole depth.
-                        if (depths1.Trim().Length == 0)
+                        if (holeDepth.Trim().Length == 0)
                         {
-                            depths1 = downin_depth;
+                            holeDepth = settingDepth;
                         }
-                        if (depths2.Trim().Length == 0)
+                        if (cementDepth.Trim().Length == 0)
                         {
-                            depths2 = depths1;
+                            cementDepth = holeDepth;
                         }
 
                         if (isEng)
@@ -444,22 +444,22 @@ namespace WellStructChart
                         else
                             drillDiameter += "mm钻头";
 
-                        float val1 = Convert.ToSingle(Surface_diameter);
-                        float val2 = Convert.ToSingle(downin_depth);
+                        float val1 = Convert.ToSingle(casingDiameter);
+                        float val2 = Convert.ToSingle(settingDepth);
                         // Passed on as 37; DrawLine scales it but does not use it.
                         float val3 = 74;
                         string strvalue1 = Math.Truncate(val1).ToString();
                         string strValue2 = Math.Truncate(val2).ToString();
                         string strValue3 = Math.Truncate(val3 / 2).ToString();
                         string strValue4 = Math.Truncate(maxDepth).ToString();
-                        string strValue5 = Math.Truncate(Convert.ToSingle(depths2)).ToString();
-                        string strValue6 = Math.Truncate(Convert.ToSingle(depths1)).ToString();
+                        string strValue5 = Math.Truncate(Convert.ToSingle(cementDepth)).ToString();
+                        string strValue6 = Math.Truncate(Convert.ToSingle(holeDepth)).ToString();
 
                         if (isEng)
                         {
                             if (casingName.Trim() != "barefoot")
                             {
-                                DrawLine(Convert.ToInt32(strvalue1), Convert.ToInt32(strValue2), "φ".ToUpper() + Surface_diameter.Trim(), Convert.ToInt32(strValue5), Convert.ToInt32(strValue6), Convert.ToInt32(strValue3), Convert.ToInt32(strValue4), picture, "Cement Return To:" + depths2 + " m", drillDiameter, depths1);
+                                DrawLine(Convert.ToInt32(strvalue1), Convert.ToInt32(strValue2), "φ".ToUpper() + casingDiameter.Trim(), Convert.ToInt32(strValue5), Convert.ToInt32(strValue6), Convert.ToInt32(strValue3), Convert.ToInt32(strValue4), picture, "Cement Return To:" + cementDepth + " m", drillDiameter, holeDepth);
                                 // Resets the overlap counter that DrawLine builds up for each
                                 // casing before it places labels.
                                 count = 0;
@@ -469,7 +469,7 @@ namespace WellStructChart
                         {
                             if (casingName.Trim() != "裸眼")
                             {
-                                DrawLine(Convert.ToInt32(strvalue1), Convert.ToInt32(strValue2), "φ".ToUpper() + Surface_diameter.Trim(), Convert.ToInt32(strValue5), Convert.ToInt32(strValue6), Convert.ToInt32(strValue3), Convert.ToInt32(strValue4), picture, "水泥上返至:" + depths2 + " m", drillDiameter, depths1);
+                                DrawLine(Convert.ToInt32(strvalue1), Convert.ToInt32(strValue2), "φ".ToUpper() + casingDiameter.Trim(), Convert.ToInt32(strValue5), Convert.ToInt32(strValue6), Convert.ToInt32(strValue3), Convert.ToInt32(strValue4), picture, "水泥上返至:" + cementDepth + " m", drillDiameter, holeDepth);
                                 count = 0;
                             }
                         }
