@@ -444,22 +444,19 @@ namespace WellStructChart
                         else
                             drillDiameter += "mm钻头";
 
-                        float val1 = Convert.ToSingle(casingDiameter);
-                        float val2 = Convert.ToSingle(settingDepth);
+                        int diameterValue = Convert.ToInt32(Math.Truncate(Convert.ToSingle(casingDiameter)));
+                        int settingDepthValue = Convert.ToInt32(Math.Truncate(Convert.ToSingle(settingDepth)));
                         // Passed on as 37; DrawLine scales it but does not use it.
-                        float val3 = 74;
-                        string strvalue1 = Math.Truncate(val1).ToString();
-                        string strValue2 = Math.Truncate(val2).ToString();
-                        string strValue3 = Math.Truncate(val3 / 2).ToString();
-                        string strValue4 = Math.Truncate(maxDepth).ToString();
-                        string strValue5 = Math.Truncate(Convert.ToSingle(cementDepth)).ToString();
-                        string strValue6 = Math.Truncate(Convert.ToSingle(holeDepth)).ToString();
+                        int lengthValue = 74 / 2;
+                        int maxDepthValue = Convert.ToInt32(Math.Truncate(maxDepth));
+                        int cementDepthValue = Convert.ToInt32(Math.Truncate(Convert.ToSingle(cementDepth)));
+                        int holeDepthValue = Convert.ToInt32(Math.Truncate(Convert.ToSingle(holeDepth)));
 
                         if (isEng)
                         {
                             if (casingName.Trim() != "barefoot")
                             {
-                                DrawLine(Convert.ToInt32(strvalue1), Convert.ToInt32(strValue2), "φ".ToUpper() + casingDiameter.Trim(), Convert.ToInt32(strValue5), Convert.ToInt32(strValue6), Convert.ToInt32(strValue3), Convert.ToInt32(strValue4), picture, "Cement Return To:" + cementDepth + " m", drillDiameter, holeDepth);
+                                DrawLine(diameterValue, settingDepthValue, "φ".ToUpper() + casingDiameter.Trim(), cementDepthValue, holeDepthValue, lengthValue, maxDepthValue, picture, "Cement Return To:" + cementDepth + " m", drillDiameter, holeDepth);
                                 // Resets the overlap counter that DrawLine builds up for each
                                 // casing before it places labels.
                                 count = 0;
@@ -469,7 +466,7 @@ namespace WellStructChart
                         {
                             if (casingName.Trim() != "裸眼")
                             {
-                                DrawLine(Convert.ToInt32(strvalue1), Convert.ToInt32(strValue2), "φ".ToUpper() + casingDiameter.Trim(), Convert.ToInt32(strValue5), Convert.ToInt32(strValue6), Convert.ToInt32(strValue3), Convert.ToInt32(strValue4), picture, "水泥上返至:" + cementDepth + " m", drillDiameter, holeDepth);
+                                DrawLine(diameterValue, settingDepthValue, "φ".ToUpper() + casingDiameter.Trim(), cementDepthValue, holeDepthValue, lengthValue, maxDepthValue, picture, "水泥上返至:" + cementDepth + " m", drillDiameter, holeDepth);
                                 count = 0;
                             }
                         }
