@@ -456,7 +456,7 @@ namespace WellStructChart
                         {
                             if (casingName.Trim() != "barefoot")
                             {
-                                DrawLine(diameterValue, settingDepthValue, "φ".ToUpper() + casingDiameter.Trim(), cementDepthValue, holeDepthValue, lengthValue, maxDepthValue, picture, "Cement Return To:" + cementDepth + " m", drillDiameter, holeDepth);
+                                DrawLine(diameterValue, settingDepthValue, "Φ" + casingDiameter.Trim(), cementDepthValue, holeDepthValue, lengthValue, maxDepthValue, picture, "Cement Return To:" + cementDepth + " m", drillDiameter, holeDepth);
                                 // Resets the overlap counter that DrawLine builds up for each
                                 // casing before it places labels.
                                 count = 0;
@@ -466,7 +466,7 @@ namespace WellStructChart
                         {
                             if (casingName.Trim() != "裸眼")
                             {
-                                DrawLine(diameterValue, settingDepthValue, "φ".ToUpper() + casingDiameter.Trim(), cementDepthValue, holeDepthValue, lengthValue, maxDepthValue, picture, "水泥上返至:" + cementDepth + " m", drillDiameter, holeDepth);
+                                DrawLine(diameterValue, settingDepthValue, "Φ" + casingDiameter.Trim(), cementDepthValue, holeDepthValue, lengthValue, maxDepthValue, picture, "水泥上返至:" + cementDepth + " m", drillDiameter, holeDepth);
                                 count = 0;
                             }
                         }
@@ -600,12 +600,12 @@ namespace WellStructChart
             // backing so the text stays readable over lines.
             if (settingDepth < 130)
             {
-                graphics.DrawString("φ".ToUpper() + sDrillDiameter, new Font("Tahoma", 8), Brushes.Black, new PointF(15, settingDepth - 13));
+                graphics.DrawString("Φ" + sDrillDiameter, new Font("Tahoma", 8), Brushes.Black, new PointF(15, settingDepth - 13));
                 graphics.DrawString(label + "mm" + casingName + "×" + currentDepth + "m", new Font("Tahoma", 8), Brushes.Black, new PointF(15, settingDepth));
             }
             else
             {
-                graphics.DrawString("φ".ToUpper() + sDrillDiameter, new Font("Tahoma", 8), Brushes.Black, new PointF(15, (settingDepth - 13) - (count * position)));
+                graphics.DrawString("Φ" + sDrillDiameter, new Font("Tahoma", 8), Brushes.Black, new PointF(15, (settingDepth - 13) - (count * position)));
                 graphics.FillRectangle(Brushes.White, 15, settingDepth - (count * position), 200, 12);
                 graphics.DrawString(label + "mm" + casingName + "×" + currentDepth + "m", new Font("Tahoma", 8), Brushes.Black, new PointF(15, settingDepth - (count * position)));
             }
