@@ -116,13 +116,9 @@ namespace WellStructChart
           // Only a previously set well name is replaced, and only by a query on one of this panel's
           // data sources whose where condition holds '='. The text after the first '=' becomes
           // the name.
-          if (this.wellName == string.Empty)
-          {
-          }
-          else if ((e.DataSourceName == this.wellDataSourceId || e.DataSourceName == this.realityDataSourceId || e.DataSourceName == this.designDataSourceId) && e.WhereCondition.Contains("="))
+          if (this.wellName != string.Empty && (e.DataSourceName == this.wellDataSourceId || e.DataSourceName == this.realityDataSourceId || e.DataSourceName == this.designDataSourceId) && e.WhereCondition.Contains("="))
             this.wellName = e.WhereCondition.Split('=')[1];
           
-          DataTable data = new DataTable();
           // Events for data sources this panel does not use are ignored entirely and trigger no
           // redraw.
           if(e.DataSourceName == this.wellDataSourceId||e.DataSourceName == this.realityDataSourceId||e.DataSourceName == this.designDataSourceId)
@@ -404,7 +400,6 @@ namespace WellStructChart
                 // a stale depth.
                 if (!realityDataIsNull || !designDataIsNull)
                 {
-                    curve = null;
                     curve = new WellCurve();
                     curve.RealityCurveData = realityData;
                     curve.DesignCurveData = designData;
