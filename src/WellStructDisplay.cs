@@ -23,7 +23,6 @@ namespace WellStructChart
 
         //数据
         private DataTable data;
-        private bool flag;
         /// <summary>
         /// Counts redraws. Only the first failed draw (mark 0) shows the error box, so resizing
         /// does not repeat it.
