@@ -283,7 +283,7 @@ namespace WellStructChart
         /// </summary>
         /// <param name="Width"></param>
         /// <param name="Height"></param>
-        public void Resize(int Width, int Height)
+        public new void Resize(int Width, int Height)
         {
             this.Width = Width;
             this.Height = Height;
@@ -364,7 +364,7 @@ namespace WellStructChart
         /// 设置构件可见性
         /// </summary>
         /// <param name="Visible"></param>
-        public new void SetVisible(bool Visible)
+        public void SetVisible(bool Visible)
         {
             this.Visible = Visible;
         }
