@@ -177,10 +177,9 @@ namespace WellStructChart
             // background image.
             if (designFlag || realityFlag)
             {
-                bool hasData = false;
                 saveDesignData();   //保存设计值
                 saveRealityData();  //保存实际值
-                hasData = getMaxData(); //得到最大值
+                bool hasData = getMaxData(); //得到最大值
 
                 // Vertical ticks every 400 depth units and horizontal ticks every 10 progress
                 // units; the same steps are passed to drawChart below and must stay in step with
