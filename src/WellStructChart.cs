@@ -113,16 +113,15 @@ namespace WellStructChart
         //得到井身面板接口传送的数据集
         private void dataSourceManager_QueryData(object sender, QueryDataEventArgs e)
         {
-          // Only a previously set well name is replaced, and only by a query on one of this panel's
-          // data sources whose where condition holds '='. The text after the first '=' becomes
-          // the name.
-          if (this.wellName != string.Empty && (e.DataSourceName == this.wellDataSourceId || e.DataSourceName == this.realityDataSourceId || e.DataSourceName == this.designDataSourceId) && e.WhereCondition.Contains("="))
-            this.wellName = e.WhereCondition.Split('=')[1];
-          
           // Events for data sources this panel does not use are ignored entirely and trigger no
           // redraw.
           if(e.DataSourceName == this.wellDataSourceId||e.DataSourceName == this.realityDataSourceId||e.DataSourceName == this.designDataSourceId)
           {
+            // Only a previously set well name is replaced, and only by a where condition that
+            // holds '='. The text after the first '=' becomes the name.
+            if (this.wellName != string.Empty && e.WhereCondition.Contains("="))
+              this.wellName = e.WhereCondition.Split('=')[1];
+
             if (e.DataSourceName == this.wellDataSourceId)
             {
               // The cast assumes the manager hands back a BindingSource whose DataSource is a
